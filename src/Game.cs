@@ -81,6 +81,7 @@ public class Game : MonoBehaviour
 
         _interstitial = new InterstitialAd(AdUnitIdI);
         _requestI = new AdRequest.Builder().Build();
+        _interstitial.AdClosing += HandleAdLoaded;
 
 
         _interstitial.LoadAd(_requestI);
