@@ -31,6 +31,12 @@ public class Game : MonoBehaviour
             destTex.SetPixels(pix);
             destTex.Apply();
 
+            Sprite oldSprite = GameObject.Find("ScannerImageResult").GetComponent<Image>().sprite;
+            if (oldSprite != null)
+            {
+                Destroy(oldSprite.texture);
+                Destroy(oldSprite);
+            }
             GameObject.Find("ScannerImageResult").GetComponent<Image>().sprite = Sprite.Create(destTex,
                 new Rect(0, 0, destTex.width, destTex.height), new Vector2(0.5f, 0.5f));
 
@@ -78,7 +84,7 @@ public class Game : MonoBehaviour
     {
         _adClosed = true;
 
-
+        _interstitial.Destroy();
         _interstitial = new InterstitialAd(AdUnitIdI);
         _requestI = new AdRequest.Builder().Build();
         _interstitial.AdClosing += HandleAdLoaded;

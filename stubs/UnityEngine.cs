@@ -134,6 +134,10 @@ namespace UnityEngine
     {
         internal bool started;
 
+        public static void Destroy(object obj)
+        {
+        }
+
         internal void Call(string method)
         {
             GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
