@@ -21,7 +21,7 @@ public class Game : MonoBehaviour
         // loading.
         _interstitial = new InterstitialAd(AdUnitIdI);
         _requestI = new AdRequest.Builder().Build();
-        _interstitial.AdClosing += HandleAdLoaded;
+        _interstitial.AdClosing += HandleAdClosed;
         _interstitial.LoadAd(_requestI);
 
         GameObject.Find("ScanButton").GetComponent<Button>().onClick.AddListener(() =>
@@ -70,7 +70,7 @@ public class Game : MonoBehaviour
 
     private void Update()
     {
-        // Shows the ad automatically each frame once it has loaded, until HandleAdLoaded sets
+        // Shows the ad automatically each frame once it has loaded, until HandleAdClosed sets
         // _adClosed.
         if (!_adClosed && _interstitial.IsLoaded()) _interstitial.Show();
     }
@@ -80,14 +80,14 @@ public class Game : MonoBehaviour
     /// Runs on AdClosing. It stops the automatic showing in Update and loads a new interstitial for
     /// later scans.
     /// </summary>
-    public void HandleAdLoaded(object sender, EventArgs args)
+    public void HandleAdClosed(object sender, EventArgs args)
     {
         _adClosed = true;
 
         _interstitial.Destroy();
         _interstitial = new InterstitialAd(AdUnitIdI);
         _requestI = new AdRequest.Builder().Build();
-        _interstitial.AdClosing += HandleAdLoaded;
+        _interstitial.AdClosing += HandleAdClosed;
 
 
         _interstitial.LoadAd(_requestI);
